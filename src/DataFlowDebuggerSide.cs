@@ -1,11 +1,14 @@
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Threading.Tasks.Dataflow;
 using Microsoft.VisualStudio.DebuggerVisualizers;
+using TPLDataFlowDebuggerVisualizer;
 using TPLDataFlowDebuggerVisualizer.Common;
 using TPLDataFlowDebuggerVisualizer.Core;
 using TPLDataFlowDebuggerVisualizer.ViewModel;
 using TPLDataFlowDebuggerVisualizer.Views;
+[assembly: DebuggerVisualizer(typeof(DataFlowDebuggerSide), typeof(DataFlowVisualizerObjectSource), Target = typeof(BufferBlock<>))]
 namespace TPLDataFlowDebuggerVisualizer
 {
     public class DataFlowDebuggerSide : DialogDebuggerVisualizer

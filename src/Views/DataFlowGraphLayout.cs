@@ -1,5 +1,4 @@
 using System.Windows;
-using GraphSharp.Algorithms.Layout;
 using GraphSharp.Controls;
 using QuickGraph;
 using TPLDataFlowDebuggerVisualizer.Common;
